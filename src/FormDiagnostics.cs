@@ -83,7 +83,6 @@ namespace SmartSystemsDiagnosticsTool
 
 				// Use an ActiveX object to determine the full path to the correct diagnostic file.
 				// Treat this operation as optional and non-critical.
-				object diagnosticInfo = null;
 				IntermecNetworkInfoServer.IDiagnosticInfo netInfo = null;
 				// Any failure here, including a ProgID that is not registered, which the true
 				// argument turns into an exception, leaves diagnosticFilepath null, so the user
@@ -95,8 +94,7 @@ namespace SmartSystemsDiagnosticsTool
 						"IntermecNetworkInfoServer.DiagnosticInfo", true);
 					// If creation or the cast fails, netInfo stays null and the finally block
 					// skips the release, so only a fully obtained interface is disposed.
-					diagnosticInfo = Activator.CreateInstance(diagnosticInfoType);
-					netInfo = (IntermecNetworkInfoServer.IDiagnosticInfo)diagnosticInfo;
+					netInfo = (IntermecNetworkInfoServer.IDiagnosticInfo)Activator.CreateInstance(diagnosticInfoType);
 
 					// Ask the object for the full path to the diagnostic file.
 					diagnosticFilepath = netInfo.GetDiagnosticPath(diagnosticCaseAttributeValue);
@@ -119,8 +117,7 @@ namespace SmartSystemsDiagnosticsTool
 					{
 						((IDisposable)netInfo).Dispose();
 					}
-					// Both references are cleared so nothing below can reach the released object.
-					diagnosticInfo = null;
+					// The reference is cleared so nothing below can reach the released object.
 					netInfo = null;
 				}
 
